@@ -598,6 +598,7 @@ namespace VelneTo
                 {
                     if (downloadrepo(json))
                     {
+                        refreshlist();
 
                     }
                     else
@@ -771,6 +772,7 @@ namespace VelneTo
             giw.ShowDialog();
             if (giw.importitem.title != "")
             {
+                giw.importitem.guid = guid(giw.importitem.title);
                 deployitem(giw.importitem);
 
                 reloadlist();

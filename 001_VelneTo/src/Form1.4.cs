@@ -59,7 +59,7 @@ namespace VelneTo
                 catch { }
                 try
                 {
-                    tempitem.banner.Save(path + "banner.png");
+                    ToFile(tempitem.banner, path + "banner.png");
                 }
                 catch { }
             }
@@ -73,7 +73,7 @@ namespace VelneTo
                 catch { }
                 try
                 {
-                    obj.Save(path + "screenshot0" + i + ".png");
+                    ToFile(obj, path + "screenshot0" + i + ".png");
                 }
                 catch { }
                 i++;
@@ -247,6 +247,13 @@ namespace VelneTo
             var ms = new MemoryStream(bytes);
             var img = Image.FromStream(ms);
             return img;
+        }
+        public static void ToFile(Image image, string path)
+        {
+            using (var fs = new FileStream(path, FileMode.Create))
+            {
+                image.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
+            }
         }
 
         private void screenMirrorToolStripMenuItem_Click(object sender, EventArgs e)

@@ -253,8 +253,8 @@ namespace VelneTo
                 {
                     if (File.Exists(location + "banner.png"))
                     {
-                        // Image.FromFile keeps the file open for as long as the Image is alive.
-                        repoitem.banner = Image.FromFile(location + "banner.png");
+                        // FromFile reads the whole file first, so the file is not kept open.
+                        repoitem.banner = FromFile(location + "banner.png");
                     }
                 }
                 catch
@@ -267,7 +267,7 @@ namespace VelneTo
                     // rather than left as a gap, so list positions need not match file numbers.
                     if (File.Exists(location + "screenshot00.png"))
                     {
-                        repoitem.screenshots.Add(Image.FromFile(location + "screenshot00.png"));
+                        repoitem.screenshots.Add(FromFile(location + "screenshot00.png"));
                     }
                 }
                 catch
@@ -278,7 +278,7 @@ namespace VelneTo
                 {
                     if (File.Exists(location + "screenshot01.png"))
                     {
-                        repoitem.screenshots.Add(Image.FromFile(location + "screenshot01.png"));
+                        repoitem.screenshots.Add(FromFile(location + "screenshot01.png"));
                     }
                 }
                 catch
@@ -289,7 +289,7 @@ namespace VelneTo
                 {
                     if (File.Exists(location + "screenshot02.png"))
                     {
-                        repoitem.screenshots.Add(Image.FromFile(location + "screenshot02.png"));
+                        repoitem.screenshots.Add(FromFile(location + "screenshot02.png"));
                     }
                 }
                 catch
@@ -402,6 +402,24 @@ namespace VelneTo
                 // enters the list.
                 repoitems.Add(repoitem);
             }
+        }
+        public void importdallavel(string file)
+        {
+            // A .dallavel package is a zip of info.json (one game, as an item of the repository)
+            // and the files it names. Once unpacked, those names point at the unpacked files, which
+            // downloadrepo reads like web addresses, and it saves the game like any other.
+            string folder = unloadlocation + Path.GetFileNameWithoutExtension(file) + "\\";
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+            ZipFile.ExtractToDirectory(file, folder);
+            JObject info = JObject.Parse(File.ReadAllText(folder + "info.json"));
+            foreach (JValue name in info.SelectTokens("$..filename").Concat(info.SelectTokens("banner")))
+            {
+                name.Value = folder + name.Value;
+            }
+            downloadrepo(new JObject(new JProperty("items", new JArray(info))).ToString());
         }
         #endregion
     }
