@@ -258,10 +258,11 @@ namespace VelneTo.Tests
             {
                 Start();
                 string seen = null;
+                int step = 0;
                 using (new Modal(form =>
                 {
                     TextBox box = Modal.All(form).OfType<TextBox>().First();
-                    if (box.Text == "") board.Write(System.Text.Encoding.ASCII.GetBytes("hello\nscore 42\n"));
+                    if (step++ == 0) board.Write(System.Text.Encoding.ASCII.GetBytes("hello\nscore 42\n"));
                     if (!box.Text.Contains("score 42")) return false;
                     seen = box.Text;
                     form.Close();
@@ -277,12 +278,13 @@ namespace VelneTo.Tests
                 var square = new byte[1024];
                 for (int i = 128 + 10; i < 128 + 18; i++) square[i] = 0xFF;
                 Bitmap first = null, second = null;
+                step = 0;
                 using (new Modal(form =>
                 {
                     var picture = Modal.All(form).OfType<PictureBox>().First();
-                    if (first == null && picture.Image == null) board.Write(frame);
+                    if (step++ == 0) board.Write(frame);
                     if (first == null && picture.Image != null) { first = (Bitmap)picture.Image.Clone(); board.Write(square); }
-                    if (first == null || picture.Image == null || ((Bitmap)picture.Image).GetPixel(0, 0).R != 0) return false;
+                    if (first == null || ((Bitmap)picture.Image).GetPixel(0, 0).R != 0) return false;
                     second = (Bitmap)picture.Image.Clone();
                     form.Close();
                     return true;
