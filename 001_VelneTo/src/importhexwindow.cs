@@ -84,7 +84,6 @@ namespace VelneTo
             {
                 importitem.title = textBox1.Text.Trim();
                 importitem.author = textBox2.Text;
-                importitem.authors = textBox2.Text;
                 importitem.version = textBox3.Text;
                 importitem.description = textBox4.Text;
                 importitem.binaries.Add(File.ReadAllText(location));
