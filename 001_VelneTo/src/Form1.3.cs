@@ -274,6 +274,11 @@ namespace VelneTo
                                 using (Process proc = Process.Start(start))
                                 {
                                     proc.WaitForExit();
+                                    if (proc.ExitCode != 0)
+                                    {
+                                        abort = false;
+                                        errorout = "AVRDude exit code " + proc.ExitCode;
+                                    }
                                 }
                             }
                             catch
@@ -284,6 +289,7 @@ namespace VelneTo
                         }
                         catch
                         {
+                            pt.Dispose();
                             abort = false;
                             errorout = "Port cannot be initialized";
                         }

@@ -141,7 +141,7 @@ namespace VelneTo
             Registry.SetValue(@"HKEY_CURRENT_USER\Software\Classes\DallavelFile", "", "Dallavel Game File");
             string str = System.Reflection.Assembly.GetEntryAssembly().Location;
             Registry.SetValue(@"HKEY_CURRENT_USER\Software\Classes\DallavelFile", "FriendlyTypeName", str);
-            Registry.SetValue(@"HKEY_CURRENT_USER\Software\Classes\DallavelFile\shell\open\command", "", str + " \"%1\"");
+            Registry.SetValue(@"HKEY_CURRENT_USER\Software\Classes\DallavelFile\shell\open\command", "", "\"" + str + "\" \"%1\"");
             if (!Directory.Exists(savelocation)) { Directory.CreateDirectory(savelocation); }
             if (!Directory.Exists(datalocation)) { Directory.CreateDirectory(datalocation); }
             if (!Directory.Exists(unloadlocation)) { Directory.CreateDirectory(unloadlocation); }
@@ -166,11 +166,11 @@ namespace VelneTo
             {
                 if (File.Exists(dlg.FileName))
                 {
-                    if (dlg.FileName.EndsWith(".hex"))
+                    if (dlg.FileName.EndsWith(".hex", StringComparison.OrdinalIgnoreCase))
                     {
                         sendhex(File.ReadAllText(dlg.FileName));
                     }
-                    else if (dlg.FileName.EndsWith(".dallavel"))
+                    else if (dlg.FileName.EndsWith(".dallavel", StringComparison.OrdinalIgnoreCase))
                     {
                         var zipFileToOpen = dlg.FileName;
                         using (ZipArchive archive = ZipFile.OpenRead(zipFileToOpen))
@@ -236,6 +236,7 @@ namespace VelneTo
         {
             monitor m = new monitor(port);
             m.ShowDialog();
+            m.Dispose();
         }
         private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
@@ -260,6 +261,7 @@ namespace VelneTo
         {
             screenmirrorwindow m = new screenmirrorwindow(port);
             m.ShowDialog();
+            m.Dispose();
         }
 
         private void belvivanToolStripMenuItem_Click(object sender, EventArgs e)

@@ -297,8 +297,8 @@ namespace VelneTo
 
                 }
                 // The buttonab or buttonAB file marks a game saved in the older layout. Answering
-                // Yes wipes every saved game, then starts a new instance and closes this form.
-                // Answering No carries on loading.
+                // Yes wipes every saved game, then starts a new instance, closes this form and
+                // stops loading. Answering No carries on loading.
                 if (File.Exists(location + "buttonab") || File.Exists(location + "buttonAB"))
                 {
                     DialogResult result = MessageBox.Show("Looks like you've been using a beta version of this program... To run properly, I need to clean some files, which will cause you to lose all the saved games. After I clean those files, you won't ever have this problem again. Would you like to delete those files? If you do not, this program will likely crash.", "Upcoming Error", MessageBoxButtons.YesNo);
@@ -310,6 +310,7 @@ namespace VelneTo
                         }
                         System.Diagnostics.Process.Start(Application.ExecutablePath);
                         this.Close();
+                        return;
                     }
                 }
                 // Reads the numbered pairs action0/control0, action1/control1 and so on. The first

@@ -147,6 +147,15 @@ namespace VelneTo.Tests
             Assert_Listed("Block Drop", "Space Rocks");
             Assert.All(form.repoitems, r => Assert.True(r.banner != null && r.screenshots.Count == 2 && r.binaries.Count == 2 && r.controls.Count == 3));
             Assert.NotNull(Get<FlowLayoutPanel>("flowLayoutPanel1").Controls.Cast<DallavelGame>().First().Screenshot);
+
+            foreach (string game in Directory.GetDirectories(save + "/games")) File.WriteAllText(game + "/buttonab", "");
+            using (var modal = new Modal(Modal.Press("Yes")))
+            {
+                Start();
+                Assert.Single(modal.Said);
+            }
+            Assert.False(Directory.Exists(save + "/games"));
+            Assert.Empty(form.repoitems);
         }
 
         [Fact]
@@ -237,7 +246,8 @@ namespace VelneTo.Tests
         [Fact]
         public void TransferSendsTheFirstDallavelBinaryBelowTheBootloader()
         {
-            Repo(dir + "/repo.json", Game("Space Rocks"));
+            File.WriteAllText(dir + "/broken.hex", ":10000000000102030405060708090A0B0C0D0E0F00\n:00000001FF\n");
+            Repo(dir + "/repo.json", Game("Space Rocks"), Game("Broken", "1.0", name => dir + (name == "main.hex" ? "/broken.hex" : "/files/" + name)));
             using (var board = new Board(dir))
             using (var modal = new Modal())
             {
@@ -248,6 +258,11 @@ namespace VelneTo.Tests
                 Assert.Equal("Transfer to the Dallavel at " + dir + "/ports/Arduino_Leonardo complete!", modal.Said.Last());
                 Thread.Sleep(500);
                 Assert.Equal(Enumerable.Range(0, 16).Select(i => (byte)i).Concat(Enumerable.Repeat((byte)0xAA, 4)), board.Received);
+
+                DallavelGame broken = Get<FlowLayoutPanel>("flowLayoutPanel1").Controls.Cast<DallavelGame>().Single(t => t.Title == "Broken");
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(broken.label2, new object[] { EventArgs.Empty });
+                Get<Button>("button1").PerformClick();
+                Assert.Equal(new[] { "Transfer Error!", "AVRDude exit code 1" }, modal.Said.Skip(modal.Said.Count - 2));
             }
         }
 
