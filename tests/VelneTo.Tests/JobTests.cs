@@ -74,6 +74,14 @@ namespace VelneTo.Tests
             Get<ToolStripMenuItem>(item).PerformClick();
         }
 
+        /// <summary>Clicks the listed game's tile, as the user picks a game.</summary>
+        private DallavelGame Choose(string title)
+        {
+            DallavelGame tile = Get<FlowLayoutPanel>("flowLayoutPanel1").Controls.Cast<DallavelGame>().Single(t => t.Title == title);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile.label2, new object[] { EventArgs.Empty });
+            return tile;
+        }
+
         private static JObject Game(string title, string version, Func<string, string> file)
         {
             return JObject.FromObject(new
@@ -133,9 +141,8 @@ namespace VelneTo.Tests
             Repo(dir + "/repo.json", Game("Space Rocks"), Game("Block Drop"));
             Start();
             Assert_Listed("Block Drop", "Space Rocks");
-            DallavelGame tile = Get<FlowLayoutPanel>("flowLayoutPanel1").Controls.Cast<DallavelGame>().Single(t => t.Title == "Block Drop");
+            DallavelGame tile = Choose("Block Drop");
             Assert.Equal("Ann, Pub, Art", tile.Author);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile.label2, new object[] { EventArgs.Empty });
             Assert.Equal(SystemColors.MenuHighlight, tile.BackColor);
             Assert.Equal("Block Drop", Get<Label>("label1").Text);
             Assert.Equal("2", Get<Label>("label42").Text);
@@ -259,8 +266,7 @@ namespace VelneTo.Tests
                 Thread.Sleep(500);
                 Assert.Equal(Enumerable.Range(0, 16).Select(i => (byte)i).Concat(Enumerable.Repeat((byte)0xAA, 4)), board.Received);
 
-                DallavelGame broken = Get<FlowLayoutPanel>("flowLayoutPanel1").Controls.Cast<DallavelGame>().Single(t => t.Title == "Broken");
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(broken.label2, new object[] { EventArgs.Empty });
+                Choose("Broken");
                 Get<Button>("button1").PerformClick();
                 Assert.Equal(new[] { "Transfer Error!", "AVRDude exit code 1" }, modal.Said.Skip(modal.Said.Count - 2));
             }
