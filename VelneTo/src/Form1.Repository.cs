@@ -105,7 +105,7 @@ namespace VelneTo
                     }
                 }
 
-                ri.banner = (Image)getimage(i.banner.Value);
+                ri.banner = getimage(i.banner.Value);
                 if (i["screenshots"] != null && i["screenshots"].ToString() != "")
                 {
                     foreach (dynamic di in i.screenshots.Children())

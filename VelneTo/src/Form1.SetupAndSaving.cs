@@ -15,8 +15,7 @@ namespace VelneTo
         string guid(string title)
         {
 
-            string guid = "";
-            guid = title.ToLower().Trim();
+            string guid = title.ToLower().Trim();
             string regex = Regex.Escape(new string(Path.GetInvalidFileNameChars()));
             string regex2 = String.Format(@"([{0}]*\.+$)|([{0}]+)|(\s)", regex);
             guid = Regex.Replace(guid, regex2, "");
@@ -172,8 +171,7 @@ namespace VelneTo
                     }
                     else if (dlg.FileName.EndsWith(".dallavel", StringComparison.OrdinalIgnoreCase))
                     {
-                        var zipFileToOpen = dlg.FileName;
-                        using (ZipArchive archive = ZipFile.OpenRead(zipFileToOpen))
+                        using (ZipArchive archive = ZipFile.OpenRead(dlg.FileName))
                         {
                             foreach (ZipArchiveEntry entry in archive.Entries)
                             {

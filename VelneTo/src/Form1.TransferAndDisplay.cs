@@ -18,21 +18,21 @@ namespace VelneTo
         #region internal functions
         public string getstring(string location)
         {
-            string joke = "";
+            string content = "";
             using (System.Net.WebClient wc = new System.Net.WebClient())
             {
                 try
                 {
-                    joke = wc.DownloadString(location);
+                    content = wc.DownloadString(location);
                 }
                 catch (Exception)
                 {
-                    joke = "";
+                    content = "";
                 }
 
             }
 
-            return joke;
+            return content;
         }
         public Image getimage(string location)
         {
@@ -173,7 +173,6 @@ namespace VelneTo
                             bin = repoitems[selectedgame].binaries[i];
 
                             MessageBox.Show("Selecting a specific binary to transfer is not implemented, yet, but for now, I'm transfering the first Dallavel Hex that can be found. In the future, you will be able to pick which file to transfer.", "Cool Tip!");
-                            i = 10000;
                             break;
                         }
                     }
@@ -212,7 +211,7 @@ namespace VelneTo
             if (dallavelfound)
             {
                 string errorout = "";
-                bool abort = false;
+                bool success = false;
 
                 // Clear data in hex that could cause a crash on the Dallavel such as data for initial EEPROM load and data from being in the bootloader area
                 string newhex = "";
@@ -241,7 +240,7 @@ namespace VelneTo
 
 
 
-                abort = true;
+                success = true;
                 try
                 {
                     TextWriter tw = new StreamWriter(temphex, false);
@@ -276,21 +275,21 @@ namespace VelneTo
                                     proc.WaitForExit();
                                     if (proc.ExitCode != 0)
                                     {
-                                        abort = false;
+                                        success = false;
                                         errorout = "AVRDude exit code " + proc.ExitCode;
                                     }
                                 }
                             }
                             catch
                             {
-                                abort = false;
+                                success = false;
                                 errorout = "Try fail";
                             }
                         }
                         catch
                         {
                             pt.Dispose();
-                            abort = false;
+                            success = false;
                             errorout = "Port cannot be initialized";
                         }
                         
@@ -298,7 +297,7 @@ namespace VelneTo
                     }
                     else
                     {
-                        abort = false;
+                        success = false;
                         errorout = "AVRDude and/or resources not found...";
                     }
 
@@ -307,10 +306,10 @@ namespace VelneTo
                 }
                 catch
                 {
-                    abort = false;
+                    success = false;
                     errorout = "Cannot write temp hex file.";
                 }
-                if (abort)
+                if (success)
                 {
                     MessageBox.Show("Transfer to the Dallavel at " + port + " complete!");
                     transfering = false;
